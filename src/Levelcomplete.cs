@@ -89,7 +89,7 @@ void Start () {
 		levelcomplete = true;
 		// Finishing level 3 stores 4 as the unlock value, so Level4 opens in the selection screen,
 		// which needs LevelsUnlocked >= 4.
-		nextlevel = JControlledCar.currentlevel;
+		nextlevel = player.currentlevel;
 		unlocklevel = nextlevel;
 		unlocklevel++;
 		
@@ -208,7 +208,7 @@ void Start () {
 		// Only the magnitude of the time counts. Up to 40 s gives 3 stars and 500 points, up to
 		// 130 s gives 2 stars and 200, and more gives 1 star and 100. Exactly 40 rates three
 		// stars. A NaN time matches no branch, leaving no star and 0 points.
-		_totalSecs = Mathf.Abs(JControlledCar.timeseconds);
+		_totalSecs = Mathf.Abs(player.timeseconds);
 		
 		 
 		if(_totalSecs > 40 && _totalSecs <= 130)

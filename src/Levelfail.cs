@@ -140,7 +140,7 @@ public class levelfail : MonoBehaviour
 		if(retry.GetScreenRect().Contains(position))
 		{
 			// Retry goes through the Loading scene; currentlevel 3 gives the scene name "LEVEL3".
-			Loading.levelName = "LEVEL" + JControlledCar.currentlevel;
+			Loading.levelName = "LEVEL" + player.currentlevel;
 			waypoints.islanded = false;
 			Application.LoadLevel("Loading");
 		}

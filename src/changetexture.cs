@@ -22,7 +22,7 @@ public class changetexture : MonoBehaviour
     void Start()
     {
         Input.multiTouchEnabled = true;
-        if (JControlledCar.currentlevel != 3 && JControlledCar.currentlevel != 9)
+        if (player.currentlevel != 3 && player.currentlevel != 9)
         {
             gear.AddComponent<GUITexture>().texture = Resources.Load("bup") as Texture2D;
         }

@@ -178,7 +178,7 @@ public class gameWin : MonoBehaviour
 	{
 		// The sign is dropped. A time of exactly 30 s gives 3 stars/500, exactly 120 s gives
 		// 2/200, and above 120 s gives 1/100.
-		_totalSecs = System.Math.Abs(JControlledCar.timeseconds);
+		_totalSecs = System.Math.Abs(player.timeseconds);
 		
 		if(_totalSecs >30 && _totalSecs<=120)
 		{

@@ -47,6 +47,7 @@ public class player : MonoBehaviour {
 
 	public static float timeseconds;
 	public static int currentlevel;
+	public static bool skip;
 	string levelname;
 
 	private GUITexture pausebg;
@@ -120,8 +121,8 @@ public class player : MonoBehaviour {
 
 		isaccelarate = multitouch.accelG ;
 		isbrake = multitouch.deAccelG ;
-		steeringangle =steerworking.wheelAngle;
-		isreverse = multitouch.gearG;
+		steeringangle =steering.angle;
+		isreverse = changetexture.swipegear;
 		print ("isaccc" + isaccelarate);
 		print ("isbrake" + isbrake);
 

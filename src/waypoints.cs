@@ -48,9 +48,9 @@ public class waypoints : MonoBehaviour
 	/// the final-leg value below never builds up.
 	/// </summary>
 	void Update ()
-	{  if(JControlledCar.currentlevel!=80){
+	{  if(player.currentlevel!=80){
 		speed = 45;}
-		else if(JControlledCar.currentlevel == 80){
+		else if(player.currentlevel == 80){
 			speed = 20;
 		}
 				if (Vector3.Distance(_transform.position,waypoints1[targetwaypoint].position)<=waypointRadius){
@@ -85,7 +85,7 @@ public class waypoints : MonoBehaviour
 			camerachange = false;
 			islanded = true;
 			print("speed decrease");
-			JControlledCar.skip = true;
+			player.skip = true;
 			
 		}
 		else
@@ -94,7 +94,7 @@ public class waypoints : MonoBehaviour
 		}
 
 		// Once skip is set, the aircraft is pinned to touchdown every frame.
-		if(JControlledCar.skip == true)
+		if(player.skip == true)
 		{
 			_transform.position = waypoints1 [3].position;
 			camerachange = false;
