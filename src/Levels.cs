@@ -11,6 +11,7 @@ public class levels : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
+		levelcompletecheck1 = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked);
 	}
 	
 	// Update is called once per frame

@@ -58,6 +58,11 @@ public class multitouch : MonoBehaviour
 		// key is held.
 		accelG = false;
 		deAccelG = false;
+		// The play-area buttons show once the plane has landed.
+		if (waypoints.islanded)
+		{
+			controls.SetActive(true);
+		}
 		
 		Input.multiTouchEnabled = true;
 		

@@ -85,8 +85,10 @@ public class gameWin : MonoBehaviour
 			OBMENOAdsManager.Instance.ShowAd(GameState.LEVEL_COMPLETE);
 		}
 	
-			// Adds this level's score to the saved total each time the screen starts. levelscore
-			// stays 0 unless showRating has run before this.
+		unlocklevel = player.currentlevel + 1;
+		// This must run before the score is saved, or 0 is added to the total.
+		showRating();
+			// Adds this level's score to the saved total each time the screen starts.
 			PlayerPrefs.SetInt (gameEnum.Score, PlayerPrefs.GetInt (gameEnum.Score) + levelscore);
 		
 		// Only raises the saved highest unlocked level, so replaying an earlier level never lowers

@@ -103,6 +103,7 @@ public class player : MonoBehaviour {
 		// Lowers the centre of mass 1.5 units below its current position, which makes the body
 		// harder to tip.
 		rigidbody.centerOfMass += new Vector3 (0, -1.5f,0);
+		timeseconds = 0;
 
 	}
 
@@ -110,6 +111,7 @@ public class player : MonoBehaviour {
 	void FixedUpdate () {
 
 
+		timeseconds += Time.deltaTime;
 		slipForwardFriction = 0.05f;
 		slipSidewayFriction = 0.022f;
 
