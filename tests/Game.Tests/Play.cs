@@ -33,23 +33,35 @@ public abstract class Play : IDisposable
 		Program.Boot();
 	}
 
-	public void Dispose() => Console.SetOut(console);
+	public void Dispose()
+	{
+		Console.SetOut(console);
+		Assert.DoesNotContain("Exception in ", Log);
+	}
 
 	protected string Log => output.ToString();
 
 	protected static string Scene => Application.loadedLevelName;
+
+	protected static player Car => GameObject.Find("car").GetComponent<player>();
 
 	protected static void Do(params string[] commands)
 	{
 		foreach (var command in commands) Program.Command(command);
 	}
 
-	/// <summary>The middle of what `screen` shows under that name: a picture, a renderer or a GUI item's text.</summary>
-	protected Vector2 At(string name)
+	/// <summary>What the `screen` command prints now.</summary>
+	protected string Screen()
 	{
 		var from = output.GetStringBuilder().Length;
 		Do("screen");
-		var line = output.ToString().Substring(from).Split('\n').Select(l => l.TrimEnd()).First(l => l.StartsWith(name + " ") || l.EndsWith(" " + name));
+		return output.ToString().Substring(from);
+	}
+
+	/// <summary>The middle of what `screen` shows under that name: a picture, a renderer or a GUI item's text.</summary>
+	protected Vector2 At(string name)
+	{
+		var line = Screen().Split('\n').Select(l => l.TrimEnd()).First(l => l.StartsWith(name + " ") || l.EndsWith(" " + name));
 		var n = line.Split(' ').Skip(1).Take(4).Select(w => float.TryParse(w, out var f) ? f : 0).ToArray();
 		return n[2] == 0 ? new Vector2(n[0], n[1]) : new Vector2(n[0] + n[2] / 2, n[1] + n[3] / 2);
 	}
