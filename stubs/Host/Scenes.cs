@@ -20,7 +20,7 @@ namespace Host
 				case "LEVELSELECTION": return LevelSelection;
 				case "levelcomplete": return () => { Results(); Gui("nextlevel", 0.84f, -0.2f, 150, 80); Add<Levelcomplete>("Levelcomplete"); };
 				case "gameWin": return () => { Results(); Add<gameWin>("gameWin"); };
-				case "levelfail": return LevelFail;
+				case "levelfail": return () => { EndScreen("CrashBg", "retry"); Add<levelfail>("levelfail"); };
 				case "levels": return () => Add<levels>("levels");
 			}
 			return null;
@@ -140,28 +140,23 @@ namespace Host
 			gears.gear = Obj("gear", 0.25f, 0.3f, 0, lever.gameObject);
 		}
 
-		static void Results()
+		/// <summary>The end screens' backdrops, title and buttons; the middle button is share or retry.</summary>
+		static void EndScreen(string backdrop, string middle)
 		{
 			Gui("BG", 0, 0, 1280, 800);
-			Gui("bgblack", 0, 0, 1280, 800);
-			Gui("title", 0.35f, 1.1f, 400, 120);
+			Gui(backdrop, 0, 0, 1280, 800);
+			Gui("title", 0.3f, 1.1f, 400, 120);
 			Gui("home", 0.84f, -0.2f, 150, 80);
-			Gui("share", 0.7f, -0.2f, 150, 80);
+			Gui(middle, 0.7f, -0.2f, 150, 80);
 			Gui("mgames", 0.56f, -0.2f, 150, 80);
+		}
+
+		static void Results()
+		{
+			EndScreen("bgblack", "share");
 			Gui("score", 0.15f, -0.2f, 300, 60);
 			Gui("totalscore", 0.15f, -0.2f, 300, 60);
 			for (int i = 1; i <= 3; i++) Gui(i + "star", 0.2f, -0.2f, 0, 0);
-		}
-
-		static void LevelFail()
-		{
-			Gui("BG", 0, 0, 1280, 800);
-			Gui("CrashBg", 0, 0, 1280, 800);
-			Gui("title", 0.12f, 1.1f, 400, 120);
-			Gui("home", 0.84f, -0.2f, 150, 80);
-			Gui("retry", 0.7f, -0.2f, 150, 80);
-			Gui("mgames", 0.56f, -0.2f, 150, 80);
-			Add<levelfail>("levelfail");
 		}
 	}
 }

@@ -52,6 +52,8 @@ namespace UnityEngine
 	public struct WheelFrictionCurve
 	{
 		public float stiffness;
+
+		public override string ToString() => "stiffness " + stiffness;
 	}
 
 	public class WheelCollider : Component

@@ -3,6 +3,8 @@ using Xunit;
 
 public class SelectionTests : Play
 {
+	public static IEnumerable<object[]> EveryLevel => Enumerable.Range(1, 10).Select(level => new object[] { level });
+
 	[Fact]
 	public void Plane_panel_follows_the_arrows_within_the_five_planes_and_a_pick_goes_to_level_selection()
 	{
@@ -45,16 +47,7 @@ public class SelectionTests : Play
 	}
 
 	[Theory]
-	[InlineData(1)]
-	[InlineData(2)]
-	[InlineData(3)]
-	[InlineData(4)]
-	[InlineData(5)]
-	[InlineData(6)]
-	[InlineData(7)]
-	[InlineData(8)]
-	[InlineData(9)]
-	[InlineData(10)]
+	[MemberData(nameof(EveryLevel))]
 	public void Level_selection_opens_each_level_up_to_the_unlocked_count_through_Loading(int unlocked)
 	{
 		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, unlocked);
@@ -82,16 +75,7 @@ public class SelectionTests : Play
 	}
 
 	[Theory]
-	[InlineData(1)]
-	[InlineData(2)]
-	[InlineData(3)]
-	[InlineData(4)]
-	[InlineData(5)]
-	[InlineData(6)]
-	[InlineData(7)]
-	[InlineData(8)]
-	[InlineData(9)]
-	[InlineData(10)]
+	[MemberData(nameof(EveryLevel))]
 	public void Levels_grid_opens_a_level_once_it_is_unlocked(int unlocked)
 	{
 		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, unlocked);
