@@ -110,7 +110,7 @@ namespace UnityEngine
 			hitInfo = default;
 			direction /= direction.magnitude;
 			var found = false;
-			foreach (var collider in Colliders())
+			foreach (var collider in Engine.Active<Collider>())
 			{
 				if (!collider.Hit(origin, direction, out var distance) || distance > maxDistance) continue;
 				maxDistance = distance;
@@ -120,13 +120,10 @@ namespace UnityEngine
 			return found;
 		}
 
-		static List<Collider> Colliders() =>
-			Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).ToList();
-
 		/// <summary>A Rigidbody's box that starts to overlap another box sends OnCollisionEnter to both.</summary>
 		internal static void Step()
 		{
-			var all = Colliders();
+			var all = Engine.Active<Collider>();
 			var now = new HashSet<(Collider, Collider)>();
 			foreach (var a in all.Where(c => c.rigidbody != null))
 				foreach (var b in all.Where(b => b != a && b.Overlaps(a) && !now.Contains((b, a))))
