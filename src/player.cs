@@ -104,6 +104,7 @@ public class player : MonoBehaviour {
 		// harder to tip.
 		rigidbody.centerOfMass += new Vector3 (0, -1.5f,0);
 		timeseconds = 0;
+		skip = false;
 
 	}
 

@@ -146,6 +146,22 @@ public class DrivingTests : Play
 	}
 
 	[Fact]
+	public void Next_level_plays_the_landing_again()
+	{
+		Do("scene LEVEL1", "frames 140", "move car -10 1 30", "frames 3", "frames 110");
+		Tap("nextlevel");
+		Tap("flight11");
+		Do("frames 2");
+		Assert.False(waypoints.islanded);
+		Assert.False(multitouch.controls.activeInHierarchy);
+		Assert.NotEqual(GameObject.Find("w4").transform.position, GameObject.Find("plane").transform.position);
+
+		Do("frames 140");
+		Assert.True(waypoints.islanded);
+		Assert.True(multitouch.controls.activeInHierarchy);
+	}
+
+	[Fact]
 	public void Wheels_sit_a_radius_above_the_ground_or_hang_at_full_suspension_and_turn_with_rpm()
 	{
 		Do("scene LEVEL1", "rpm 100", "frames 1");
