@@ -74,7 +74,7 @@ namespace Host
 						Engine.objects.First(o => o.name == a[1]).transform.position = new Vector3(Number(a[2]), Number(a[3]), Number(a[4]));
 						break;
 					case "rpm":
-						foreach (var wheel in Engine.objects.SelectMany(o => o.components.OfType<WheelCollider>())) wheel.rpm = Number(a[1]);
+						foreach (var wheel in Engine.Active<WheelCollider>()) wheel.rpm = Number(a[1]);
 						break;
 					case "scene":
 						Engine.Load(a[1]);
