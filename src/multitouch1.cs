@@ -50,9 +50,9 @@ public class multitouch1 : MonoBehaviour
 			deAccelG = true;
 			print ("deaccelaration");
 		}
-		// gearG flips on every Update in which a touch or the held mouse lies on Ggear. A press
-		// held for several frames flips it once per frame.
-		if (Ggear.GetScreenRect().Contains(position))
+		// gearG flips once when a touch or the mouse comes onto Ggear; holding it there flips
+		// nothing more. BTouchCount counts this frame's presses on Ggear.
+		if (Ggear.GetScreenRect().Contains(position) && BTouchCount++ == 0 && Released)
 		{
 			if(gearG==false)
 			{
@@ -125,6 +125,9 @@ public class multitouch1 : MonoBehaviour
 		// them. gearG is never cleared and keeps its toggled value.
 		accelG = false;
 		deAccelG = false;
+		// Released: nothing pressed Ggear in the frame before.
+		Released = BTouchCount == 0;
+		BTouchCount = 0;
 		Input.multiTouchEnabled = true;
 		for (int i = 0; i < Input.touchCount; i++)
 		{

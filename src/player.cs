@@ -105,6 +105,10 @@ public class player : MonoBehaviour {
 		rigidbody.centerOfMass += new Vector3 (0, -1.5f,0);
 		timeseconds = 0;
 		skip = false;
+		// The wheel's own stiffness, read once, so that going forward again restores it after a
+		// reverse slip.
+		myForwardFriction = frontleft.forwardFriction.stiffness;
+		mySidewayFriction = frontleft.sidewaysFriction.stiffness ;
 
 	}
 
@@ -115,11 +119,6 @@ public class player : MonoBehaviour {
 		timeseconds += Time.deltaTime;
 		slipForwardFriction = 0.05f;
 		slipSidewayFriction = 0.022f;
-
-		// Stiffness is read from the front-left wheel on every physics step, so it reflects
-		// whatever that wheel holds at the moment.
-		myForwardFriction = frontleft.forwardFriction.stiffness;
-		mySidewayFriction = frontleft.sidewaysFriction.stiffness ;
 
 
 		isaccelarate = multitouch.accelG ;
@@ -157,21 +156,25 @@ public class player : MonoBehaviour {
 			{
 				accel = 0.25f;
 				
-				// Going forward, the front wheels get the raw 0.25 while the rear get
-				// 250/ratio*0.25/2, which is 12.5 at ratio 2.5.
-				frontleft.motorTorque = accel;
-				frontright.motorTorque = accel;
+				// Going forward, the front wheels get 250/ratio*0.25 and the rear half of it, which
+				// is 25 and 12.5 at ratio 2.5.
+				frontleft.motorTorque = ((engtorque/gearratio [currentgear]) * accel);
+				frontright.motorTorque = ((engtorque/gearratio [currentgear]) * accel);
 				rearleft.motorTorque=((engtorque/gearratio [currentgear]) * accel)/2;
 				rearright.motorTorque=((engtorque/gearratio [currentgear]) * accel)/2;
 				
 			}
 			
 		} 
-		else if (isbrake && accel >= 0){
+		else if (isbrake){
 			float temp = accel;
-			// Each braking step removes a tenth: 0.25, 0.225, 0.2025. This branch is skipped once
-			// accel is negative after reverse.
+			// Each braking step removes a tenth: 0.25, 0.225, 0.2025, forward or in reverse, and
+			// the wheels' torque follows it.
 			accel = accel - ( accel/ 10f);
+			frontleft.motorTorque = ((engtorque/gearratio [currentgear]) * accel);
+			frontright.motorTorque = ((engtorque/gearratio [currentgear]) * accel);
+			rearleft.motorTorque = ((engtorque/gearratio [currentgear]) * accel)/2 ;
+			rearright.motorTorque = ((engtorque/gearratio [currentgear]) * accel)/2 ;
 		}
 		else if(isbrake == false && isaccelarate == false)
 		{
@@ -179,9 +182,9 @@ public class player : MonoBehaviour {
 			rigidbody.velocity = Vector3.zero;
 
 		}
-		// Steering is limited to -30..30 degrees, because the axis ranges from -1 to 1.
-		frontleft.steerAngle = 30 * Input.GetAxis ("Horizontal");
-		frontright.steerAngle = 30 * Input.GetAxis ("Horizontal");
+		// The arrow keys and the steering wheel's angle add up, limited to -30..30 degrees.
+		frontleft.steerAngle = Mathf.Clamp(30 * Input.GetAxis ("Horizontal") + steeringangle, -30, 30);
+		frontright.steerAngle = Mathf.Clamp(30 * Input.GetAxis ("Horizontal") + steeringangle, -30, 30);
 		
 		
 		// Searched by name on every physics step. If no object has this name, Find returns null
@@ -366,17 +369,23 @@ public class player : MonoBehaviour {
 		float tempSidewayFriction = currentSidewayFriction;			//Make values exchaneable
 		float tempForwardFriction = currentForwardFriction;
 		
-		float frontLeftTempForwardFriction = frontleft.forwardFriction.stiffness;
-		float frontRightTempForwardFriction = frontright.forwardFriction.stiffness;
+		// The curves are copied, changed and set back, since a wheel hands out copies.
+		WheelFrictionCurve frontLeftTempForwardFriction = frontleft.forwardFriction;
+		WheelFrictionCurve frontRightTempForwardFriction = frontright.forwardFriction;
 		
-		float frontLeftTempSidewayFriction = frontleft.sidewaysFriction.stiffness;
-		float frontRightTempSidewayFriction = frontright.sidewaysFriction.stiffness;
+		WheelFrictionCurve frontLeftTempSidewayFriction = frontleft.sidewaysFriction;
+		WheelFrictionCurve frontRightTempSidewayFriction = frontright.sidewaysFriction;
 		
-		frontLeftTempForwardFriction= tempForwardFriction;
-		frontRightTempForwardFriction = tempForwardFriction;
+		frontLeftTempForwardFriction.stiffness = tempForwardFriction;
+		frontRightTempForwardFriction.stiffness = tempForwardFriction;
 		
-		frontRightTempSidewayFriction = tempSidewayFriction;
-		frontLeftTempSidewayFriction = tempSidewayFriction;
+		frontRightTempSidewayFriction.stiffness = tempSidewayFriction;
+		frontLeftTempSidewayFriction.stiffness = tempSidewayFriction;
+		
+		frontleft.forwardFriction = frontLeftTempForwardFriction;
+		frontright.forwardFriction = frontRightTempForwardFriction;
+		frontleft.sidewaysFriction = frontLeftTempSidewayFriction;
+		frontright.sidewaysFriction = frontRightTempSidewayFriction;
 		
 	}
 

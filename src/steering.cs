@@ -73,7 +73,7 @@ public class steering : MonoBehaviour
 		}
 		else if(Input.GetMouseButtonUp(0))
 		{
-			angle = 0.1f;
+			angle = 0;
 			rotating = false;
 		}
 		

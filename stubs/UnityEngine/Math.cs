@@ -159,5 +159,6 @@ namespace UnityEngine
 
 		public static float Abs(float f) => Math.Abs(f);
 		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
+		public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
 	}
 }

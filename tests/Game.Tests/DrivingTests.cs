@@ -13,7 +13,7 @@ public class DrivingTests : Play
 		Do("scene LEVEL4", "key UpArrow 3");
 
 		Assert.Equal(4, player.currentlevel);
-		Assert.Equal(0.25f, Car.frontleft.motorTorque);
+		Assert.Equal(250f / 4 * 0.25f, Car.frontleft.motorTorque);
 		Assert.Equal(250f / 4 * 0.25f / 2, Car.rearright.motorTorque);
 		Assert.Equal(0.06f, player.timeseconds, 4);
 	}
@@ -32,14 +32,19 @@ public class DrivingTests : Play
 	}
 
 	[Fact]
-	public void Brake_takes_a_tenth_off_each_step_and_letting_go_stops_the_car()
+	public void Brake_takes_a_tenth_off_each_step_of_accel_and_torque_and_letting_go_stops_the_car()
 	{
 		Do("scene LEVEL1", "key UpArrow 2", "key DownArrow 3");
 		Assert.Equal(0.2025f, Accel, 5);
+		Assert.Equal(250f / 4 * 0.2025f, Car.frontleft.motorTorque, 3);
 		Assert.NotEqual(Vector3.zero, Car.rigidbody.velocity);
 
 		Do("frames 2");
 		Assert.Equal(Vector3.zero, Car.rigidbody.velocity);
+
+		Do("drag 400 400 400 300", "key UpArrow 2", "key DownArrow 3");
+		Assert.Equal(-0.081f, Accel, 5);
+		Assert.Equal(250f / 4 * -0.081f / 2, Car.rearleft.motorTorque, 3);
 	}
 
 	[Fact]
@@ -95,18 +100,29 @@ public class DrivingTests : Play
 		Do("key UpArrow 2");
 		Assert.Equal(-0.1f * 250 / 4, Car.frontleft.motorTorque, 4);
 		Assert.Equal(-0.1f * 250 / 4 / 2, Car.rearleft.motorTorque, 4);
+
+		Do("rpm -200", "click 640 700 2");
+		Assert.Equal(0.05f, Car.frontright.forwardFriction.stiffness);
+		Assert.Equal(0.022f, Car.frontleft.sidewaysFriction.stiffness);
+		Do("rpm 200", "click 640 700 2");
+		Assert.Equal(1f, Car.frontright.forwardFriction.stiffness);
+		Assert.Equal(1f, Car.frontleft.sidewaysFriction.stiffness);
 	}
 
 	[Fact]
-	public void Steering_wheel_turns_with_a_drag_and_settles_at_a_tenth_on_release()
+	public void Steering_wheel_turns_with_a_drag_steers_the_front_wheels_up_to_30_degrees_and_returns_on_release()
 	{
 		Do("scene LEVEL1", "frames 1");
 		Program.Frame(new Vector2(1050, 400), true, true, false);
 		Program.Frame(new Vector2(1000, 350), false, true, false);
 		Assert.Equal(90f, steering.angle, 2);
+		Program.Frame(new Vector2(1000, 350), false, true, false);
+		Assert.Equal(30f, Car.frontright.steerAngle);
 
 		Program.Frame(new Vector2(1000, 350), false, false, true);
-		Assert.Equal(0.1f, steering.angle);
+		Do("frames 1");
+		Assert.Equal(0f, steering.angle);
+		Assert.Equal(0f, Car.frontleft.steerAngle);
 	}
 
 	[Fact]
@@ -123,6 +139,9 @@ public class DrivingTests : Play
 		Assert.True(multitouch1.gearG);
 		Tap("gear1");
 		Assert.False(multitouch1.gearG);
+		var gear = At("gear1");
+		Do($"click {gear.x} {gear.y} 2");
+		Assert.True(multitouch1.gearG);
 	}
 
 	[Fact]
