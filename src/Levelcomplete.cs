@@ -71,7 +71,7 @@ static Rect returnRect;
 		Debug.Log("game play");
 		if(OBMENOAdsManager.Instance)
 		{
-			OBMENOAdsManager.Instance.ShowAd(GameState.GAME_PLAY);
+			OBMENOAdsManager.Instance.ShowPopupAd(GameState.LEVEL_COMPLETE);
 		}
 	}
 	
