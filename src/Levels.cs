@@ -6,12 +6,12 @@ using UnityEngine;
 /// </summary>
 public class levels : MonoBehaviour 
 {
-	private int levelcompletecheck1;
+	private int levelsunlocked;
 	
 	// Use this for initialization
 	void Start () 
 	{
-		levelcompletecheck1 = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked);
+		levelsunlocked = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked);
 	}
 	
 	// Update is called once per frame
@@ -41,64 +41,64 @@ public class levels : MonoBehaviour
 		if(GUI.Button(level2rect, "LEVEL 2"))
 		{
 			// For an int, ">1 || ==2" means at least 2; level N opens only when
-			// levelcompletecheck1 is N or more.
-			if(levelcompletecheck1 >1 ||levelcompletecheck1 == 2 )
+			// levelsunlocked is N or more.
+			if(levelsunlocked >1 ||levelsunlocked == 2 )
 			{
 				Application.LoadLevel("LEVEL2");
 			}
 		}
 		if(GUI.Button(level3rect, "LEVEL 3"))
 		{
-			if(levelcompletecheck1 >2 ||levelcompletecheck1 == 3 )
+			if(levelsunlocked >2 ||levelsunlocked == 3 )
 			{
 				Application.LoadLevel("LEVEL3");
 			}
 		}
 		if(GUI.Button(level4rect, "LEVEL 4"))
 		{
-			if(levelcompletecheck1 >3 ||levelcompletecheck1 == 4 )
+			if(levelsunlocked >3 ||levelsunlocked == 4 )
 			{
 				Application.LoadLevel("LEVEL4");
 			}
 		}
 		if(GUI.Button(level5rect, "LEVEL 5"))
 		{
-			if(levelcompletecheck1 >4 ||levelcompletecheck1 == 5 )
+			if(levelsunlocked >4 ||levelsunlocked == 5 )
 			{
 				Application.LoadLevel("LEVEL5");
 			}
 		}
 		if(GUI.Button(level6rect, "LEVEL 6"))
 		{
-			if(levelcompletecheck1 >5 ||levelcompletecheck1 == 6 )
+			if(levelsunlocked >5 ||levelsunlocked == 6 )
 			{
 				Application.LoadLevel("LEVEL6");
 			}
 		}
 		if(GUI.Button(level7rect, "LEVEL 7"))
 		{
-			if(levelcompletecheck1 >6 ||levelcompletecheck1 == 7 )
+			if(levelsunlocked >6 ||levelsunlocked == 7 )
 			{
 				Application.LoadLevel("LEVEL7");
 			}
 		}
 		if(GUI.Button(level8rect, "LEVEL 8"))
 		{
-			if(levelcompletecheck1 >7 ||levelcompletecheck1 == 8 )
+			if(levelsunlocked >7 ||levelsunlocked == 8 )
 			{
 				Application.LoadLevel("LEVEL8");
 			}
 		}
 		if(GUI.Button(level9rect, "LEVEL 9"))
 		{
-			if(levelcompletecheck1 >8 ||levelcompletecheck1 == 9 )
+			if(levelsunlocked >8 ||levelsunlocked == 9 )
 			{
 				Application.LoadLevel("LEVEL9");
 			}
 		}
 		if(GUI.Button(level10rect, "LEVEL 10"))
 		{
-			if(levelcompletecheck1 >9 ||levelcompletecheck1 == 10 )
+			if(levelsunlocked >9 ||levelsunlocked == 10 )
 			{
 				Application.LoadLevel("LEVEL10");
 			}

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class Levelselection : MonoBehaviour {
 	
-	public static string selectedbike;
+	public static string selectedlevel;
 	private GameObject f1btns;
 	private GameObject f2btns;
 	
@@ -33,7 +33,7 @@ public class Levelselection : MonoBehaviour {
 	
 	public static selectedBikeData mee;
 	
-	GameObject lockTex2;
+	GameObject fbShare;
 	
 	
 	void Start () {
@@ -86,7 +86,7 @@ public class Levelselection : MonoBehaviour {
 		
 
 
-		checkBikesLockStatus();
+		checkLevelsLockStatus();
 		
 		
 	}
@@ -108,9 +108,9 @@ public class Levelselection : MonoBehaviour {
 				// Level1 has no unlock check and always opens.
 				if(hit.transform.name=="Level1"){
 					
-						selectedbike = "LEVEL1";
+						selectedlevel = "LEVEL1";
 					
-						Debug.Log(selectedbike+"got selected");
+						Debug.Log(selectedlevel+"got selected");
 						
 						goToOtherLevel();
 					}
@@ -123,7 +123,7 @@ public class Levelselection : MonoBehaviour {
 				
 				
 				level2.transform.renderer.material.mainTexture = after;
-				selectedbike="LEVEL2";
+				selectedlevel="LEVEL2";
 				
 				goToOtherLevel();
 				
@@ -137,7 +137,7 @@ public class Levelselection : MonoBehaviour {
 									{
 								
 										level3.transform.renderer.material.mainTexture = after;
-										selectedbike="LEVEL3";
+										selectedlevel="LEVEL3";
 					
 										goToOtherLevel();
 				
@@ -149,7 +149,7 @@ public class Levelselection : MonoBehaviour {
 					{
 				
 						level4.transform.renderer.material.mainTexture = after;
-						selectedbike="LEVEL4";
+						selectedlevel="LEVEL4";
 					
 						goToOtherLevel();
 				
@@ -160,7 +160,7 @@ public class Levelselection : MonoBehaviour {
 					if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 5)
 					{
 						level5.transform.renderer.material.mainTexture = after;
-						selectedbike="LEVEL5";
+						selectedlevel="LEVEL5";
 					
 						goToOtherLevel();
 				
@@ -172,7 +172,7 @@ public class Levelselection : MonoBehaviour {
 				if(hit.transform.name=="Level6"){
 					if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 6){
 						level6.transform.renderer.material.mainTexture = after;
-						selectedbike="LEVEL6";
+						selectedlevel="LEVEL6";
 					
 						goToOtherLevel();
 				
@@ -186,7 +186,7 @@ public class Levelselection : MonoBehaviour {
 					if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 7)
 					{
 						level7.transform.renderer.material.mainTexture = after;
-						selectedbike="LEVEL7";
+						selectedlevel="LEVEL7";
 					
 						goToOtherLevel();
 				
@@ -199,7 +199,7 @@ public class Levelselection : MonoBehaviour {
 					if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 8)
 					{
 						level8.transform.renderer.material.mainTexture = after;
-						selectedbike="LEVEL8";
+						selectedlevel="LEVEL8";
 					
 						goToOtherLevel();
 				
@@ -211,7 +211,7 @@ public class Levelselection : MonoBehaviour {
 					if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 9)
 					{
 						level9.transform.renderer.material.mainTexture = after;
-						selectedbike="LEVEL9";
+						selectedlevel="LEVEL9";
 					
 						goToOtherLevel();
 				
@@ -224,7 +224,7 @@ public class Levelselection : MonoBehaviour {
 					if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 10)
 					{
 						level10.transform.renderer.material.mainTexture = after;
-						selectedbike="LEVEL10";
+						selectedlevel="LEVEL10";
 					
 						goToOtherLevel();
 				
@@ -251,7 +251,7 @@ public class Levelselection : MonoBehaviour {
 			
 			// The stage name passes through the static Loading.levelName before the Loading scene
 			// starts.
-			Loading.levelName = selectedbike;
+			Loading.levelName = selectedlevel;
 			
 			Application.LoadLevel("Loading");
 		}
@@ -268,10 +268,10 @@ public class Levelselection : MonoBehaviour {
 	/// Swaps the lock texture for the unlock texture on every stage up to the stored count. For
 	/// example, a value of 4 shows Level2 to Level4 open.
 	/// </summary>
-	public void checkBikesLockStatus()
+	public void checkLevelsLockStatus()
 	{
 		
-		lockTex2 =GameObject.Find("fbshare");
+		fbShare =GameObject.Find("fbshare");
 		
 		
 		
