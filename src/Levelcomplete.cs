@@ -240,7 +240,6 @@ void Start () {
 		// at 1125.
 		GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0,0), Quaternion.identity, new Vector3 (Screen.width / 1280f, Screen.height / 800f, 1));
 		
-		float 	score = Screen.width/35;
 		
 		
 		textStyle.fontSize =40;

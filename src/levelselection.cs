@@ -275,10 +275,7 @@ public class Levelselection : MonoBehaviour {
 		
 		
 		
-		GameObject lock3 = GameObject.Find("lock3");
 		
-		GameObject lock4 = GameObject.Find("lock4");
-		GameObject lock5 = GameObject.Find("lock5");
 		
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 2 )
@@ -335,7 +332,6 @@ public class Levelselection : MonoBehaviour {
 		
 		
 		
-		GameObject lock2 = GameObject.Find("lock2");
 		
 		fbShareButton.SetActive(false);
 		

@@ -167,7 +167,6 @@ public class player : MonoBehaviour {
 			
 		} 
 		else if (isbrake){
-			float temp = accel;
 			// Each braking step removes a tenth: 0.25, 0.225, 0.2025, forward or in reverse, and
 			// the wheels' torque follows it.
 			accel = accel - ( accel/ 10f);
@@ -200,8 +199,7 @@ public class player : MonoBehaviour {
 
 		// Scene names must be "LEVEL" followed by digits: "LEVEL12" gives 12. A name shorter than
 		// 5 characters, or one with a non-numeric tail, throws.
-		string second = levelname.Substring(5);
-		currentlevel = int.Parse(second);
+		currentlevel = int.Parse(levelname.Substring(5));
 
 		print ("level :: " +  currentlevel);
 		
@@ -348,27 +346,21 @@ public class player : MonoBehaviour {
 	}
 	void SetRearSlip(float currentForwardFriction ,float currentSidewayFriction)
 	{
-		float tempForwardFriction = currentForwardFriction;
-		float tempSidewayFriction = currentSidewayFriction;
-		
 		float rearLeftTempForwardFriction = rearleft.forwardFriction.stiffness;
 		float rearRightTempForwardFriction = rearright.forwardFriction.stiffness;
 		
 		float rearLeftTempSidewayFriction = rearleft.sidewaysFriction.stiffness;
 		float rearRightTempSidewayFriction = rearright.sidewaysFriction.stiffness;
 		
-		rearLeftTempForwardFriction = tempForwardFriction;
-		rearRightTempForwardFriction = tempForwardFriction;
+		rearLeftTempForwardFriction = currentForwardFriction;
+		rearRightTempForwardFriction = currentForwardFriction;
 		
-		rearLeftTempSidewayFriction = tempSidewayFriction;
-		rearRightTempSidewayFriction = tempSidewayFriction;
+		rearLeftTempSidewayFriction = currentSidewayFriction;
+		rearRightTempSidewayFriction = currentSidewayFriction;
 		
 	}
 	void SetFrontSlip(float currentForwardFriction,float currentSidewayFriction)
 	{
-		float tempSidewayFriction = currentSidewayFriction;			//Make values exchaneable
-		float tempForwardFriction = currentForwardFriction;
-		
 		// The curves are copied, changed and set back, since a wheel hands out copies.
 		WheelFrictionCurve frontLeftTempForwardFriction = frontleft.forwardFriction;
 		WheelFrictionCurve frontRightTempForwardFriction = frontright.forwardFriction;
@@ -376,11 +368,11 @@ public class player : MonoBehaviour {
 		WheelFrictionCurve frontLeftTempSidewayFriction = frontleft.sidewaysFriction;
 		WheelFrictionCurve frontRightTempSidewayFriction = frontright.sidewaysFriction;
 		
-		frontLeftTempForwardFriction.stiffness = tempForwardFriction;
-		frontRightTempForwardFriction.stiffness = tempForwardFriction;
+		frontLeftTempForwardFriction.stiffness = currentForwardFriction;
+		frontRightTempForwardFriction.stiffness = currentForwardFriction;
 		
-		frontRightTempSidewayFriction.stiffness = tempSidewayFriction;
-		frontLeftTempSidewayFriction.stiffness = tempSidewayFriction;
+		frontRightTempSidewayFriction.stiffness = currentSidewayFriction;
+		frontLeftTempSidewayFriction.stiffness = currentSidewayFriction;
 		
 		frontleft.forwardFriction = frontLeftTempForwardFriction;
 		frontright.forwardFriction = frontRightTempForwardFriction;
