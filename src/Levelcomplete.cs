@@ -238,7 +238,7 @@ void Start () {
 		
 		// Labels use 1280×800 design coordinates. On 1920×1200 the scale is 1.5, so x = 750 draws
 		// at 1125.
-		GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0,0), Quaternion.identity, new Vector3 (Screen.width / 1280f, Screen.height / 800f, 1));
+		GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0,0), Quaternion.identity, new Vector3 (Screen.width / customWidth, Screen.height / customHeight, 1));
 		
 		
 		
@@ -249,10 +249,10 @@ void Start () {
 		 
 		if(isShow){
 		
-		GUI.Label(new Rect(750,400,200,100),string.Empty + levelscore.ToString(),textStyle);
+		GUI.Label(new Rect(750,400,200,100),levelscore.ToString(),textStyle);
 
 			
-		GUI.Label(new Rect(750,475,200,100),string.Empty + PlayerPrefs.GetInt(gameEnum.Score).ToString(),textStyle);
+		GUI.Label(new Rect(750,475,200,100),PlayerPrefs.GetInt(gameEnum.Score).ToString(),textStyle);
 		
 		
 			

@@ -210,7 +210,7 @@ public class gameWin : MonoBehaviour
 	{
         // Label rects are in 1280x800 design units. On a 640x400 screen, (750, 400) lands at (375,
         // 200).
-        GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3 ((float) Screen.width / 1280, (float) Screen.height / 800, 1)); 
+        GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (Screen.width / customWidth, Screen.height / customHeight, 1)); 
 		
 		textStyle.fontSize = 40;
 		textStyle.normal.textColor = Color.cyan;
@@ -218,9 +218,9 @@ public class gameWin : MonoBehaviour
 		
 		if(isShow == true)
 		{
-			GUI.Label(new Rect(750, 400, 200, 100),""+levelscore.ToString(), textStyle); //Score
+			GUI.Label(new Rect(750, 400, 200, 100),levelscore.ToString(), textStyle); //Score
 			// This is read from PlayerPrefs every frame, so it includes the amount added in Start.
-			GUI.Label(new Rect(750, 475, 200, 100),""+PlayerPrefs.GetInt(gameEnum.Score).ToString(), textStyle); //totalscore
+			GUI.Label(new Rect(750, 475, 200, 100),PlayerPrefs.GetInt(gameEnum.Score).ToString(), textStyle); //totalscore
 		}
 		
 	}

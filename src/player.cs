@@ -182,8 +182,8 @@ public class player : MonoBehaviour {
 
 		}
 		// The arrow keys and the steering wheel's angle add up, limited to -30..30 degrees.
-		frontleft.steerAngle = Mathf.Clamp(30 * Input.GetAxis ("Horizontal") + steeringangle, -30, 30);
-		frontright.steerAngle = Mathf.Clamp(30 * Input.GetAxis ("Horizontal") + steeringangle, -30, 30);
+		frontleft.steerAngle = Mathf.Clamp(steerstrength * Input.GetAxis ("Horizontal") + steeringangle, -30, 30);
+		frontright.steerAngle = Mathf.Clamp(steerstrength * Input.GetAxis ("Horizontal") + steeringangle, -30, 30);
 		
 		
 		// Searched by name on every physics step. If no object has this name, Find returns null
@@ -289,7 +289,7 @@ public class player : MonoBehaviour {
 			
 			
 		}
-		GUI.Label(new Rect(Screen.width/3,Screen.height/32,Screen.width/4,Screen.height/4), string.Empty+camview.ToString());
+		GUI.Label(new Rect(Screen.width/3,Screen.height/32,Screen.width/4,Screen.height/4), camview.ToString());
 	}
 	
 	IEnumerator wait(float sec) {
